@@ -40,10 +40,11 @@ public class GameTests {
         Input.axes["Horizontal"] = 1;
         Input.axes["Vertical"] = -0.5f;
         Program.call(Program.controller, "Update");
-        Assert.Equal(new Vector3(start.x + 1, start.y - 0.5f, start.z), Controller.mainCamera.transform.position);
+        Vector3 moved = new Vector3(start.x + 1, start.y - 0.5f, start.z);
+        Assert.Equal(moved, Controller.mainCamera.transform.position);
         Input.axes.Clear();
         Program.call(Program.controller, "Update");
-        Assert.Equal(new Vector3(start.x + 1, start.y - 0.5f, start.z), Controller.mainCamera.transform.position);
+        Assert.Equal(moved, Controller.mainCamera.transform.position);
         Controller.mainCamera.transform.position = start;
     }
 
