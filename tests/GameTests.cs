@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +17,7 @@ public class GameTests {
         Assert.Equal(8, placeholder.width);
         Assert.Equal(8, placeholder.height);
         Assert.Null(Helper.loadTexture("Assets/Biomes/missing.png"));
+        Assert.Null(Helper.loadSprite("Assets/Biomes/missing.png"));
         string text = Path.GetTempFileName();
         File.WriteAllText(text, "not an image");
         Assert.Null(Helper.loadTexture(text));
@@ -32,6 +35,15 @@ public class GameTests {
         Vector3 camera = Controller.mainCamera.transform.position;
         Assert.Equal(Map.regions.Average(r => r.gameObject.transform.position.x), camera.x, 0.001f);
         Assert.Equal(Map.regions.Average(r => r.gameObject.transform.position.y), camera.y, 0.001f);
+
+        // A map too cold for plains: generation ends with the cultures it has
+        HashSet<Region> world = Map.regions;
+        Map.regions = new HashSet<Region>();
+        Assert.True(Task.Run(() => WorldGenerator.gen(2, 2)).Wait(10000));
+        Assert.All(Map.regions, r => Assert.Same(Controller.ice, r.biome));
+        Assert.Equal(4, Controller.cultures.Count);
+        Map.regions = world;
+        Controller.mainCamera.transform.position = camera;
     }
 
     [Fact]

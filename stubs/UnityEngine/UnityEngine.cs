@@ -151,10 +151,6 @@ namespace UnityEngine {
         public void Apply() { } // no GPU to upload to: the pixels set are already the texture's
     }
 
-    public class Graphics {
-        public static void CopyTexture(Texture2D src, Texture2D dst) { dst.pixels = (Color[])src.pixels.Clone(); }
-    }
-
     public class Sprite : Object {
         public Texture2D texture;
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit) {

@@ -33,6 +33,8 @@ public class Helper {
 
     public static Sprite loadSprite(string file) {
         Texture2D tex = loadTexture(file);
+        if (tex == null)
+            return null;
         return Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), new Vector2(0, 0), 1000);
     }
 
@@ -52,12 +54,14 @@ public class Helper {
             return colorSpriteCache[color];
 
         // Copy default texture
+        if (defaultTexture == null)
+            return null;
         Texture2D tex = new Texture2D(
             defaultTexture.width,
             defaultTexture.height,
             defaultTexture.format,
             defaultTexture.mipmapCount > 1);
-        Graphics.CopyTexture(defaultTexture, tex);
+        tex.SetPixels(defaultTexture.GetPixels());
 
         // Color it white parts of it
         Color[] colors = tex.GetPixels();

@@ -1,9 +1,10 @@
 using UnityEngine;
+using System.Linq;
 
 public class WorldGenerator {
     public static void gen(uint width, uint height) {
         Map.init(width, height);
-        while (!genStep()) { }
+        while (!genStep() && Map.regions.Any(r => r.biome.name == "plains" && r.culture == null)) { }
     }
 
     public static bool genStep() {
