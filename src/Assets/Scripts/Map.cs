@@ -16,7 +16,7 @@ public class Map {
             for (uint y = 0; y < height; y++) {
                 // displacement to align the region with the other ones
                 float displacement = x % 2 != 0 ? Region.height / 2 : 0;
-                Vector3 pos = new Vector3((float)x * Region.compressedWidth, (float)y * Region.height + displacement, 0);
+                Vector3 pos = new Vector3(x * Region.compressedWidth, y * Region.height + displacement, 0);
 
                 // Instantiate Region GameObject
                 GameObject regionObj = Object.Instantiate(Controller.regionTemplate, pos, Quaternion.identity);
@@ -25,7 +25,7 @@ public class Map {
                 Region region = regionObj.GetComponent<Region>();
                 region.altitude = Helper.getPerlinValue((float)x / width, (float)y / height, altitudePerlinOffset);
 
-                float latitude = (float)y / (float)(height-1); // 0 - 1
+                float latitude = (float)y / (height-1); // 0 - 1
                 float latitudeTemperature = -Mathf.Pow(latitude * 2f - 1f, 2f) + 1; // 0 - 1 | parabol
 
                 float localTemperature = Helper.getPerlinValue((float)x / width, (float)y / height, temperaturePerlinOffset);
